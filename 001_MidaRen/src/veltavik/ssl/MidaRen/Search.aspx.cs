@@ -1,0 +1,57 @@
+namespace MidaRen
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using Class;
+
+	/// <summary>
+	/// Summary description for Search.
+	/// </summary>
+	public class Search : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.TextBox TextBox1;
+		protected System.Web.UI.WebControls.Button Button1;
+		protected string PageTitle;
+	
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if (!IsPostBack) 
+			{
+
+				adminEntity pelletroInfo=new adminEntity(1);
+				PageTitle=pelletroInfo.site.ToString();
+			
+
+				adminClass.reid(this);
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Button1.Click += new System.EventHandler(this.Button1_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+		private void Button1_Click(object sender, System.EventArgs e)
+		{
+			Response.Redirect("Index.aspx?querystring="+TextBox1.Text.Trim());
+		}
+	}
+}
