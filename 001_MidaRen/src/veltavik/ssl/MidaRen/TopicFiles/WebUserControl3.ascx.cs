@@ -5,7 +5,6 @@ namespace MidaRen
 	using System.Data.OleDb;
 	using System.Web;
 	using System.Web.UI.WebControls;
-	using Sodi.Web;
 	using Class;
 
 	/// <summary>

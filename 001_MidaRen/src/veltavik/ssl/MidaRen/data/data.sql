@@ -1,0 +1,3 @@
+create table admin (id integer primary key, name text, password text, adminmail text, site text, url text, perpage integer, stat integer, notice text, lock integer, maxnum integer, needcheck integer, badip text);
+create table topic (id integer primary key, username text, userurl text, usermail text, userqq text, usertime datetime, usertitle text, usercontent text, top integer, reply integer default 0, retime datetime, recontent text, ip text, checked integer, userface integer, whisper integer, replycode text);
+insert into admin values (1, 'admin', 'admin', '', 'MidaRen留言板', 'http://', 10, 0, '', 0, 1000, 1, '');
