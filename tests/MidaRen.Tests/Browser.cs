@@ -9,7 +9,7 @@ namespace MidaRen.Tests
 		public string Html;
 		private readonly Site site;
 		private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
-		private Uri address;
+		public Uri Address;
 
 		public Browser(Site site)
 		{
@@ -41,7 +41,7 @@ namespace MidaRen.Tests
 					form[fields[i]] = fields[i + 1];
 			form[button] = "";
 			string action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
-			return Read(client.PostAsync(new Uri(address, action), new FormUrlEncodedContent(form)).Result);
+			return Read(client.PostAsync(new Uri(Address, action), new FormUrlEncodedContent(form)).Result);
 		}
 
 		// the posted names of the inputs with this id, one for each item of a list
@@ -56,9 +56,15 @@ namespace MidaRen.Tests
 			return Post("Button1", new[] { "TextBox1", name, "TextBox5", title, "Summary", text }.Concat(fields).ToArray());
 		}
 
+		public string Login()
+		{
+			Get("Admin_Login.aspx");
+			return Post("Button1", "TextBox1", "admin", "TextBox2", "admin");
+		}
+
 		private string Read(HttpResponseMessage response)
 		{
-			address = response.RequestMessage.RequestUri;
+			Address = response.RequestMessage.RequestUri;
 			Html = response.Content.ReadAsStringAsync().Result;
 			Xunit.Assert.True(response.IsSuccessStatusCode, Html);
 			return Html;
