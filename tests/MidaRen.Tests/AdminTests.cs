@@ -38,6 +38,7 @@ namespace MidaRen.Tests
 			browser.Post("Button1", "TextBox1", "新站名", "TextBox7", "1", "TextBox8", "50", "TextBox9", "欢迎留言");
 
 			string index = browser.Get("index.aspx");
+			index = index.Substring(0, index.IndexOf("最新回复"));
 			Assert.Contains("<title>新站名</title>", index);
 			Assert.Contains("一共是2页", index);
 			Assert.Contains("第二条", index);

@@ -129,7 +129,7 @@ namespace MidaRen
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("Index.aspx");
+			Response.Redirect("index.aspx");
 		}
 	}
 }

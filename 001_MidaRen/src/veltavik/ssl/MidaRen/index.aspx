@@ -1,4 +1,5 @@
 <%@ Page language="c#" Codebehind="index.aspx.cs" AutoEventWireup="false" Inherits="MidaRen.Index" %>
+<%@ Register TagPrefix="uc1" TagName="WebUserControl3" Src="TopicFiles/WebUserControl3.ascx" %>
 <html>
 <head>
 <meta http-equiv="Content-Type" content="text/html; charset=utf-8">
@@ -7,6 +8,7 @@
 <body>
 <form id="Form1" method="post" runat="server">
 <p><a href="index.aspx">查看留言</a> | <a href="Write.aspx">签写留言</a> | <a href="Search.aspx">搜索留言</a> | <a href="help.aspx">帮助</a> | <a href="Admin_Login.aspx">管理</a></p>
+<table><tr><td valign="top">
 <p><asp:Label id="Label10" runat="server" /> <asp:Label id="lblCurrentPage" runat="server" />
 <asp:HyperLink id="lnkPrev" runat="server">上一页</asp:HyperLink> <asp:HyperLink id="lnkNext" runat="server">下一页</asp:HyperLink></p>
 <asp:DataList id="DataList1" runat="server">
@@ -33,6 +35,9 @@ QQ：<asp:HyperLink id="HyperLink3" runat="server" Target="_blank" Text='<%# Dat
 </asp:Panel>
 </ItemTemplate>
 </asp:DataList>
+</td><td valign="top">
+<uc1:WebUserControl3 id="WebUserControl31" runat="server" />
+</td></tr></table>
 </form>
 </body>
 </html>

@@ -1,0 +1,10 @@
+<%@ Page language="c#" Codebehind="Admin_error.cs" AutoEventWireup="false" Inherits="MidaRen.Error" %>
+<html>
+<head>
+<meta http-equiv="Content-Type" content="text/html; charset=utf-8">
+<title><%=PageTitle%></title>
+</head>
+<body>
+<p><a href="index.aspx">返回留言板</a></p>
+</body>
+</html>
