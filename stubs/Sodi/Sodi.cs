@@ -76,8 +76,7 @@ namespace Sodi.ADO
 
 		public object GetScalar()
 		{
-			object value = Command().ExecuteScalar();
-			return value == null ? DBNull.Value : value;
+			return Command().ExecuteScalar();
 		}
 
 		// Jet's "select top N ..." is SQLite's "... limit N"; a date-time literal is stored sortable, as Jet's Date/Time is
