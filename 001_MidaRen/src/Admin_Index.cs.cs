@@ -34,6 +34,8 @@ namespace MidaRen
 					else
 				   showlist("select * from topic  order by top desc,id desc ");
 		  }
+		  else if(Convert.ToInt64(Session["adminid"]) == 0)
+				Response.Redirect("Admin_Login.aspx");
 		}
 
 		#region Web 窗体设计器生成的代码
@@ -132,7 +134,8 @@ namespace MidaRen
 						}
 			else
 					{
-					   link.NavigateUrl=link.Text;
+					   if(link.Text.ToLower().StartsWith("http://") || link.Text.ToLower().StartsWith("https://"))
+							link.NavigateUrl=link.Text;
 					   if(link.Text.Length>18)
 								link.Text=link.Text.Substring(0,17)+"...";
 					}

@@ -45,6 +45,8 @@ namespace MidaRen
 						 databund();
 					}
 			}
+			else if(Convert.ToInt64(Session["adminid"]) == 0)
+				Response.Redirect("Admin_Login.aspx");
 
 		}
 

@@ -36,7 +36,7 @@ namespace MidaRen
 				if(te.reply==0)         //根据需要选择判断
 					Panel1.Visible=false ;
 		
-				Label1.Text=te.usertitle;
+				Label1.Text=HttpUtility.HtmlEncode(te.usertitle);
 				Label3.Text=te.usertime.ToString();
 				Label2.Text=te.usercontent.ToString();
 				Label4.Text=te.recontent.ToString();

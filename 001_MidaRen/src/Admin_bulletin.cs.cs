@@ -31,6 +31,8 @@ namespace MidaRen
 				if(Convert.ToInt64(Session["adminid"]) == 0) 
 						Response.Redirect("Admin_Login.aspx");
 			}
+			else if(Convert.ToInt64(Session["adminid"]) == 0)
+				Response.Redirect("Admin_Login.aspx");
 		}
 
 		#region Web 窗体设计器生成的代码

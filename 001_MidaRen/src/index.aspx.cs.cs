@@ -81,9 +81,9 @@ namespace MidaRen
               Label10.Text= "一共"+ dt.Rows.Count.ToString() + "条留言 "; 
  
 				if (!ps.IsFirstPage)//不是第一页
-				    lnkPrev.NavigateUrl = Request.CurrentExecutionFilePath + "?Page=" + Convert.ToString(CurPage - 1);
+				    lnkPrev.NavigateUrl = Request.CurrentExecutionFilePath + "?querystring=" + Server.UrlEncode(Request.QueryString["querystring"]) + "&Page=" + Convert.ToString(CurPage - 1);
 				if (!ps.IsLastPage)
-				     lnkNext.NavigateUrl = Request.CurrentExecutionFilePath + "?Page=" + Convert.ToString(CurPage + 1);
+				     lnkNext.NavigateUrl = Request.CurrentExecutionFilePath + "?querystring=" + Server.UrlEncode(Request.QueryString["querystring"]) + "&Page=" + Convert.ToString(CurPage + 1);
 				DataList1.DataSource  = ps;                                          
 				DataList1.DataBind(); 
 				///////////////////分页完毕
@@ -116,7 +116,8 @@ namespace MidaRen
 					       link.Text="个人主页未填"; 
 						}
 			  else  { 
-						link.NavigateUrl=link.Text;
+						if(link.Text.ToLower().StartsWith("http://") || link.Text.ToLower().StartsWith("https://"))
+							link.NavigateUrl=link.Text;
 					   if(link.Text.Length>18)
 								link.Text=link.Text.Substring(0,17)+"...";
 					}
@@ -176,7 +177,7 @@ namespace MidaRen
 
 					if(txbox.Text==te.replycode)
 					    {
-							Response.Write("<script language='javascript'>window.open('whisperreply.aspx?ID="+te.id+"&Password="+te.replycode+"','11','width=540,height=500')</script>");
+							Response.Write("<script language='javascript'>window.open('whisperreply.aspx?ID="+te.id+"&Password="+Server.UrlEncode(te.replycode)+"','11','width=540,height=500')</script>");
 							txbox.Text="";
 						}
 				    else

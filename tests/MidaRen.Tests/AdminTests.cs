@@ -36,6 +36,7 @@ namespace MidaRen.Tests
 			browser.Write("李四", "第二条", "二");
 			browser.Login();
 			browser.Post("Button1", "TextBox1", "新站名", "TextBox7", "1", "TextBox8", "50", "TextBox9", "欢迎留言");
+			browser.Stranger().Post("Button1", "TextBox1", "冒名站名");
 
 			string index = browser.Get("index.aspx");
 			index = index.Substring(0, index.IndexOf("最新回复"));
@@ -79,6 +80,11 @@ namespace MidaRen.Tests
 			browser.Write("张三", "待审核", "内容");
 			Assert.DoesNotContain("待审核", browser.Get("index.aspx"));
 			Assert.Contains("待审核", browser.Get("Admin_Index.aspx"));
+			browser.Stranger().Post(browser.Names("Button1")[0]);
+			Assert.DoesNotContain("待审核", browser.Get("index.aspx"));
+			browser.Get("Admin_Index.aspx");
+			browser.Stranger().Post(browser.Names("Button2")[0]);
+			Assert.Contains("待审核", browser.Get("Admin_Index.aspx"));
 
 			browser.Post(browser.Names("Button1")[0]);
 			Assert.Contains("待审核", browser.Get("index.aspx"));
@@ -96,9 +102,11 @@ namespace MidaRen.Tests
 			browser.Get("Reply.aspx?ID=1");
 			Assert.Contains("alert('回复不能为空！')", browser.Post("Button1", "Summary", " "));
 			browser.Post("Button1", "Summary", "已经收到");
+			browser.Stranger().Post("Button1", "Summary", "冒名回复");
 
 			string index = browser.Get("index.aspx");
 			Assert.True(index.IndexOf("提问") < index.IndexOf("已经收到"));
+			Assert.DoesNotContain("冒名回复", index);
 		}
 
 		[Fact]
@@ -106,6 +114,9 @@ namespace MidaRen.Tests
 		{
 			browser.Write("张三", "旧标题", "旧内容");
 			browser.Login();
+			browser.Get("Admin_edit.aspx?ID=1");
+			browser.Stranger().Post("Button1", "TextBox1", "冒名标题", "Summary", "冒名内容");
+			Assert.Contains("旧标题", browser.Get("index.aspx"));
 			browser.Get("Admin_edit.aspx?ID=1");
 			browser.Post("Button1", "TextBox1", "新标题", "Summary", "新内容");
 
@@ -122,11 +133,13 @@ namespace MidaRen.Tests
 			browser.Login();
 			browser.Get("Admin_bulletin.aspx");
 			Assert.Contains("alert('标题不能为空')", browser.Post("Button1", "Summary", "公告内容"));
+			browser.Stranger().Post("Button1", "TextBox2", "冒名公告", "Summary", "公告内容");
 			string list = browser.Post("Button1", "TextBox2", "公告标题", "Summary", "公告内容");
 
 			Assert.EndsWith("/Admin_Index.aspx", browser.Address.AbsolutePath);
 			Assert.True(list.IndexOf("公告标题") < list.IndexOf("普通留言"));
 			Assert.Contains("管理员公告", list);
+			Assert.DoesNotContain("冒名公告", list);
 			Assert.DoesNotContain("公告内容", browser.Get("index.aspx"));
 		}
 	}

@@ -56,6 +56,12 @@ namespace MidaRen.Tests
 			return Post("Button1", new[] { "TextBox1", name, "TextBox5", title, "Summary", text }.Concat(fields).ToArray());
 		}
 
+		// a visitor without the admin's session, holding the page that this browser shows
+		public Browser Stranger()
+		{
+			return new Browser(site) { Html = Html, Address = Address };
+		}
+
 		public string Login()
 		{
 			Get("Admin_Login.aspx");

@@ -1,3 +1,5 @@
+using System.Net;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace MidaRen.Tests
@@ -28,12 +30,22 @@ namespace MidaRen.Tests
 			found = browser.Post("Button1", "TextBox1", "李四");
 			Assert.Contains("内容二", found);
 			Assert.DoesNotContain("内容一", found);
+
+			browser.Write("王五", "春天 & 夏天", "内容三");
+			browser.Get("Search.aspx");
+			Assert.Contains("一共1条留言", browser.Post("Button1", "TextBox1", "& 夏"));
+			browser.Login();
+			browser.Post("Button1", "TextBox7", "1");
+			browser.Get("index.aspx?querystring=" + Uri.EscapeDataString("春天"));
+			string next = Regex.Match(browser.Html, "id=\"lnkNext\" href=\"/([^\"]*)\"").Groups[1].Value;
+			Assert.Contains("内容一", browser.Get(WebUtility.HtmlDecode(next)));
+			Assert.Contains("一共2条留言", browser.Html);
 		}
 
 		[Fact]
 		public void WhisperReplyOpensWithItsCode()
 		{
-			browser.Write("张三", "悄悄话", "秘密内容", "CheckBox1", "on", "TextBox6", "abc");
+			browser.Write("张三", "<i>悄悄话</i>", "秘密内容", "CheckBox1", "on", "TextBox6", "a&c");
 			Assert.DoesNotContain("秘密内容", browser.Get("index.aspx"));
 			Assert.Contains("未被回复", browser.Html);
 			browser.Login();
@@ -44,10 +56,11 @@ namespace MidaRen.Tests
 			Assert.Contains("已被回复", browser.Html);
 			Assert.Contains("alert('查看码错误,无法查看')", browser.Post(browser.Names("Button1")[0], browser.Names("TextBox1")[0], "xyz"));
 			browser.Get("index.aspx");
-			Assert.Contains("window.open('whisperreply.aspx?ID=1&Password=abc'", browser.Post(browser.Names("Button1")[0], browser.Names("TextBox1")[0], "abc"));
+			Assert.Contains("window.open('whisperreply.aspx?ID=1&Password=a%26c'", browser.Post(browser.Names("Button1")[0], browser.Names("TextBox1")[0], "a&c"));
 
-			string whisper = browser.Get("whisperreply.aspx?ID=1&Password=abc");
+			string whisper = browser.Get("whisperreply.aspx?ID=1&Password=a%26c");
 			Assert.Contains("秘密内容", whisper);
+			Assert.Contains("&lt;i&gt;悄悄话", whisper);
 			Assert.Contains("秘密回复", whisper);
 		}
 

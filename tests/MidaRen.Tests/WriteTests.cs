@@ -26,6 +26,10 @@ namespace MidaRen.Tests
 			Assert.Contains("href=\"http://example.com\"", html);
 			Assert.Contains("href=\"mailto:zs@example.com\"", html);
 			Assert.Contains(">12345<", html);
+
+			html = browser.Write("王五", "<i>第三条</i>", "三", "TextBox2", "javascript:alert(1)");
+			Assert.DoesNotContain("<i>", html);
+			Assert.DoesNotContain("href=\"javascript:alert", html);
 		}
 
 		[Theory]

@@ -31,7 +31,7 @@ function ShowEdit(id)
 主页：<asp:HyperLink id="HyperLink1" runat="server" Target="_blank" Text='<%# DataBinder.Eval(Container.DataItem,"userurl") %>' />
 邮件：<asp:HyperLink id="HyperLink2" runat="server" Text='<%# DataBinder.Eval(Container.DataItem,"usermail") %>' />
 QQ：<asp:HyperLink id="HyperLink3" runat="server" Target="_blank" Text='<%# DataBinder.Eval(Container.DataItem,"userqq") %>' /><br>
-标题：<b class="usertitle"><%# DataBinder.Eval(Container.DataItem,"usertitle") %></b>
+标题：<b class="usertitle"><%# HttpUtility.HtmlEncode(DataBinder.Eval(Container.DataItem,"usertitle")) %></b>
 <asp:Panel id="Panel2" runat="server" CssClass="usercontent"><%# DataBinder.Eval(Container.DataItem,"usercontent") %></asp:Panel>
 <asp:Panel id="Panel1" runat="server" CssClass="reply">
 回复（<%# DataBinder.Eval(Container.DataItem,"retime") %>）：<asp:Label id="Label4" runat="server" Text='<%# DataBinder.Eval(Container.DataItem,"recontent") %>' />

@@ -32,13 +32,15 @@ namespace MidaRen
 				{
 					long id = System.Convert.ToInt64(Request.QueryString["ID"]);
 					topicEntity pelletroInfo1=new topicEntity(id);
-					Label1.Text=pelletroInfo1.usertitle;
+					Label1.Text=HttpUtility.HtmlEncode(pelletroInfo1.usertitle);
 					Label2.Text=pelletroInfo1.usercontent;
 					Label5.Text=pelletroInfo1.username;
 					Label3.Text=pelletroInfo1.usertime.ToString();
 					Summary.Text=pelletroInfo1.recontent;
 				}
 			}
+			else if(System.Convert.ToInt64(Session["adminid"])==0)
+				Response.Redirect("Admin_Login.aspx");
 		}
 
 		#region Web 窗体设计器生成的代码

@@ -51,7 +51,7 @@ namespace MidaRen
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("index.aspx?querystring="+TextBox1.Text.Trim());
+			Response.Redirect("index.aspx?querystring="+Server.UrlEncode(TextBox1.Text.Trim()));
 		}
 	}
 }

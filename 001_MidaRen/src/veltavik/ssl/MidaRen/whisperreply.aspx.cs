@@ -31,7 +31,7 @@ namespace MidaRen
 				topicEntity pelletroInfo1=new topicEntity(id);
 				if(Password==pelletroInfo1.replycode)
 				{
-					Label1.Text=pelletroInfo1.usertitle;
+					Label1.Text=HttpUtility.HtmlEncode(pelletroInfo1.usertitle);
 					Label3.Text=pelletroInfo1.usertime.ToString();
 					Label2.Text=pelletroInfo1.usercontent.ToString();
 					Label4.Text=pelletroInfo1.recontent.ToString();

@@ -51,11 +51,11 @@ namespace MidaRen
 
 				if (dt.Rows[i][6].ToString().Length > 8)
 				{
-					LinkButton11.Text=dt.Rows[i][6].ToString().Substring(0,7)+"...";
+					LinkButton11.Text=HttpUtility.HtmlEncode(dt.Rows[i][6].ToString().Substring(0,7))+"...";
 				} 
 				else
 				{ 
-					LinkButton11.Text=dt.Rows[i][6].ToString();
+					LinkButton11.Text=HttpUtility.HtmlEncode(dt.Rows[i][6].ToString());
 				}
 				#endregion
 
@@ -91,11 +91,11 @@ namespace MidaRen
 
 				if (dt.Rows[i][6].ToString().Length > 8)
 				{
-					LinkButton12.Text=dt.Rows[i][6].ToString().Substring(0,7)+"...";
+					LinkButton12.Text=HttpUtility.HtmlEncode(dt.Rows[i][6].ToString().Substring(0,7))+"...";
 				} 
 				else
 				{ 
-					LinkButton12.Text=dt.Rows[i][6].ToString();
+					LinkButton12.Text=HttpUtility.HtmlEncode(dt.Rows[i][6].ToString());
 				}
 				#endregion
 
