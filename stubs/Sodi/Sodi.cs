@@ -1,4 +1,4 @@
-// Stand-in for the Sodi.ADO data library: the members that Class_Files call, handing their Jet (Access) SQL
+// Stand-in for the Sodi.ADO data library: the members that the Class files call, handing their Jet (Access) SQL
 // to SQLite through Mono.Data.Sqlite, on the file that the connection string's Data Source names.
 namespace Sodi.ADO
 {

@@ -17,7 +17,7 @@ namespace MidaRen.Tests
 			repo = AppContext.BaseDirectory;
 			while (!File.Exists(Path.Combine(repo, "start")))
 				repo = Path.GetDirectoryName(repo);
-			Copy(Path.Combine(repo, "001_MidaRen/src/veltavik/ssl/MidaRen"), Root);
+			Copy(Path.Combine(repo, "MidaRen"), Root);
 			Start();
 		}
 

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="Admin_error.cs" AutoEventWireup="false" Inherits="MidaRen.Error" %>
+<%@ Page language="c#" Codebehind="Error.aspx.cs" AutoEventWireup="false" Inherits="MidaRen.Error" %>
 <html>
 <head>
 <meta http-equiv="Content-Type" content="text/html; charset=utf-8">

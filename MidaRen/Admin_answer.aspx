@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="Admin_answer.cs" AutoEventWireup="false" Inherits="MidaRen.answer" %>
+<%@ Page language="c#" Codebehind="Admin_answer.aspx.cs" AutoEventWireup="false" Inherits="MidaRen.answer" %>
 <html>
 <head>
 <meta http-equiv="Content-Type" content="text/html; charset=utf-8">

@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="Admin_edit.cs" AutoEventWireup="false" Inherits="MidaRen.Edit" ValidateRequest="false" %>
+<%@ Page language="c#" Codebehind="Admin_edit.aspx.cs" AutoEventWireup="false" Inherits="MidaRen.Edit" ValidateRequest="false" %>
 <%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="FreeTextBox" %>
 <html>
 <head>

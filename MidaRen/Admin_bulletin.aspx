@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="Admin_bulletin.cs" AutoEventWireup="false" Inherits="MidaRen.Bulletin" ValidateRequest="false" %>
+<%@ Page language="c#" Codebehind="Admin_bulletin.aspx.cs" AutoEventWireup="false" Inherits="MidaRen.Bulletin" ValidateRequest="false" %>
 <%@ Register TagPrefix="FTB" Namespace="FreeTextBoxControls" Assembly="FreeTextBox" %>
 <html>
 <head>

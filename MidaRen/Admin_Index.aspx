@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="Admin_Index.cs" AutoEventWireup="false" Inherits="MidaRen.Admin_Index" %>
+<%@ Page language="c#" Codebehind="Admin_Index.aspx.cs" AutoEventWireup="false" Inherits="MidaRen.Admin_Index" %>
 <html>
 <head>
 <meta http-equiv="Content-Type" content="text/html; charset=utf-8">
