@@ -70,7 +70,7 @@ namespace Class
 			}
 		#endregion 
 
-		#region 변수定义
+		#region 变量定义
 			private long m_id;
 			private string m_name;
 			private string m_password;

@@ -24,19 +24,19 @@ namespace MidaRen
 		{
 			if (!IsPostBack) 
 			{
-				adminEntity pelletroInfo=new adminEntity(1);
-				PageTitle=pelletroInfo.site.ToString();
+				adminEntity ae=new adminEntity(1);
+				PageTitle=ae.site.ToString();
 				if(System.Convert.ToInt64(Session["adminid"])==0)
 					Response.Redirect("Admin_Login.aspx");
 				else
 				{
 					long id = System.Convert.ToInt64(Request.QueryString["ID"]);
-					topicEntity pelletroInfo1=new topicEntity(id);
-					Label1.Text=HttpUtility.HtmlEncode(pelletroInfo1.usertitle);
-					Label2.Text=pelletroInfo1.usercontent;
-					Label5.Text=pelletroInfo1.username;
-					Label3.Text=pelletroInfo1.usertime.ToString();
-					Summary.Text=pelletroInfo1.recontent;
+					topicEntity te=new topicEntity(id);
+					Label1.Text=HttpUtility.HtmlEncode(te.usertitle);
+					Label2.Text=te.usercontent;
+					Label5.Text=te.username;
+					Label3.Text=te.usertime.ToString();
+					Summary.Text=te.recontent;
 				}
 			}
 			else if(System.Convert.ToInt64(Session["adminid"])==0)

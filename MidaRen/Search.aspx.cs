@@ -20,8 +20,8 @@ namespace MidaRen
 			if (!IsPostBack) 
 			{
 
-				adminEntity pelletroInfo=new adminEntity(1);
-				PageTitle=pelletroInfo.site.ToString();
+				adminEntity ae=new adminEntity(1);
+				PageTitle=ae.site.ToString();
 			
 
 				adminClass.reid(this);

@@ -33,10 +33,10 @@ namespace MidaRen
 			{
 				adminClass.reid(this);
 				adminClass.relocked(this);
-				adminEntity pelletroInfo1=new adminEntity(1);
-				Label1.Text=pelletroInfo1.maxnum.ToString();
-				Label2.Text=pelletroInfo1.notice.ToString();
-				PageTitle=pelletroInfo1.site.ToString();
+				adminEntity ae=new adminEntity(1);
+				Label1.Text=ae.maxnum.ToString();
+				Label2.Text=ae.notice.ToString();
+				PageTitle=ae.site.ToString();
 			}
 		}
 

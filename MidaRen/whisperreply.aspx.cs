@@ -24,18 +24,18 @@ namespace MidaRen
 			if (!IsPostBack) 
 			{
 
-				adminEntity pelletroInfo=new adminEntity(1);
-				PageTitle=pelletroInfo.site.ToString();
+				adminEntity ae=new adminEntity(1);
+				PageTitle=ae.site.ToString();
 				string Password=Request.QueryString["Password"].ToString();
 				long id=System.Convert.ToInt64(Request.QueryString["ID"]);
-				topicEntity pelletroInfo1=new topicEntity(id);
-				if(Password==pelletroInfo1.replycode)
+				topicEntity te=new topicEntity(id);
+				if(Password==te.replycode)
 				{
-					Label1.Text=HttpUtility.HtmlEncode(pelletroInfo1.usertitle);
-					Label3.Text=pelletroInfo1.usertime.ToString();
-					Label2.Text=pelletroInfo1.usercontent.ToString();
-					Label4.Text=pelletroInfo1.recontent.ToString();
-					Label5.Text=pelletroInfo1.retime.ToString();
+					Label1.Text=HttpUtility.HtmlEncode(te.usertitle);
+					Label3.Text=te.usertime.ToString();
+					Label2.Text=te.usercontent.ToString();
+					Label4.Text=te.recontent.ToString();
+					Label5.Text=te.retime.ToString();
 				}
 			}
 		}
