@@ -20,10 +20,10 @@ namespace Class
 		{
 			Class.adminEntity admin = new Class.adminEntity(1);
 			string req_Str_IP = page.Request.ServerVariables["REMOTE_HOST"].ToString();
-			if (Convert.ToString(admin.badip) != "")
+			if (admin.badip != "")
 			{
 			    string[] ss;
-			    ss=admin.badip.Split(Convert.ToChar(","));
+			    ss=admin.badip.Split(',');
 			    for(int i=0;i<ss.Length;i++)
 			    if(req_Str_IP==ss[i].Trim())page.Response.Redirect("Error.aspx?errorid=1"); 
 			}

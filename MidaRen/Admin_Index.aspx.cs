@@ -26,7 +26,7 @@ namespace MidaRen
               if(!  IsPostBack)    {
 					//首先是建立类的对象,获取标头与末尾
           Class.adminEntity ae   = new Class.adminEntity(1);
-					PageTitle = ae.site.ToString();
+					PageTitle = ae.site;
 					
 					//验证用户id
 					if(Convert.ToInt64(Session["adminid"]) == 0) 
@@ -89,9 +89,6 @@ namespace MidaRen
 		{
               
                  //设置并定义参数
-			HyperLink link   = new HyperLink();
-			HyperLink link2  = new HyperLink();
-			HyperLink link3  = new HyperLink();
 			Label lab        = (Label)e.Item.FindControl("classid");                       //返回项额ＩＤ标签
 			Label lab2       = (Label)e.Item.FindControl("Label3");    
 			Label lab3       = (Label)e.Item.FindControl("Label5");
@@ -99,13 +96,11 @@ namespace MidaRen
             Label lab5       = (Label)e.Item.FindControl("Label7");  
 
 			Panel pa1        = (Panel)e.Item.FindControl("Panel1");                       //回复标签
-			Panel pa2        = (Panel)e.Item.FindControl("Panel2");                       //横线标签
 
-			link   = (HyperLink)e.Item.FindControl("HyperLink1");                             
-			link2  = (HyperLink)e.Item.FindControl("HyperLink2");
-			link3  = (HyperLink)e.Item.FindControl("HyperLink3");
+			HyperLink link   = (HyperLink)e.Item.FindControl("HyperLink1");                             
+			HyperLink link2  = (HyperLink)e.Item.FindControl("HyperLink2");
+			HyperLink link3  = (HyperLink)e.Item.FindControl("HyperLink3");
 			Button bu1 = (Button)e.Item.FindControl("Button1");
-			Button bu2 = (Button)e.Item.FindControl("Button2");
             Button bu3 = (Button)e.Item.FindControl("Button3");      //答复按钮
 			Button bu4 = (Button)e.Item.FindControl("Button4");      //编辑按钮
 
@@ -169,7 +164,7 @@ namespace MidaRen
 		{
 				Label lab1 = (Label)e.Item.FindControl("classid");
 
-				Class.topicEntity te  = new Class.topicEntity(Convert.ToInt64(lab1.Text.ToString()));
+				Class.topicEntity te  = new Class.topicEntity(Convert.ToInt64(lab1.Text));
 				Class.topicControl  TC = new Class.topicControl();
 
 				te.checked1=1;               //审核
@@ -186,7 +181,7 @@ namespace MidaRen
 				Class.topicEntity te = new Class.topicEntity();
 				Class.topicControl  TC = new Class.topicControl();
 
-				te.id=Convert.ToInt64(lab1.Text.ToString());
+				te.id=Convert.ToInt64(lab1.Text);
 				TC.Delete(te);
 				showlist("select * from topic  order by top desc,id desc ");
 		}

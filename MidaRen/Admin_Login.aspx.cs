@@ -17,7 +17,7 @@ namespace MidaRen
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			Class.adminEntity ae = new Class.adminEntity(1);
-			PageTitle = ae.site.ToString();
+			PageTitle = ae.site;
 
 		}
 
@@ -40,7 +40,7 @@ namespace MidaRen
              Class.adminEntity ae = new Class.adminEntity(1);
 			 if(TextBox1.Text.Trim()==ae.name & TextBox2.Text.Trim()==ae.password)
 					{
-						Session["adminid"]= Convert.ToInt64(ae.id);
+						Session["adminid"]= ae.id;
 						Response.Redirect("Admin_Main.aspx");
 					}
 			else Class.adminClass.msg(this,"密码有误！");

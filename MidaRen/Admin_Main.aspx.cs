@@ -35,7 +35,7 @@ namespace MidaRen
 				
 				//标头末尾
 				Class.adminEntity ae = new Class.adminEntity(1);
-				PageTitle = ae.site.ToString();
+				PageTitle = ae.site;
 				
 				//验证用户INDEX
 				if(Convert.ToInt64(Session["adminid"]) == 0) 
@@ -142,16 +142,16 @@ namespace MidaRen
 		{
 			Class.adminEntity ade=new Class.adminEntity(1);
 
-			 TextBox1.Text      = ade.site.ToString();
-			 TextBox2.Text      = ade.url.ToString();
-			 TextBox3.Text      = ade.name.ToString();
-			 TextBox4.Text      = ade.password.ToString();
-			 TextBox5.Text      = ade.password.ToString();
-			 TextBox6.Text      = ade.adminmail.ToString();
+			 TextBox1.Text      = ade.site;
+			 TextBox2.Text      = ade.url;
+			 TextBox3.Text      = ade.name;
+			 TextBox4.Text      = ade.password;
+			 TextBox5.Text      = ade.password;
+			 TextBox6.Text      = ade.adminmail;
 			 TextBox7.Text      = ade.perpage.ToString();
 			 TextBox8.Text      = ade.maxnum.ToString();
-			 TextBox9.Text      = ade.notice.ToString();
-			 TextBox10.Text     = ade.badip.ToString();
+			 TextBox9.Text      = ade.notice;
+			 TextBox10.Text     = ade.badip;
 			 TextBox11.Text     = Application["count"].ToString();
 			 RadioButtonList1.SelectedValue   = ade.locked.ToString();
 			 RadioButtonList2.SelectedValue   = ade.needcheck.ToString();

@@ -28,7 +28,7 @@ namespace MidaRen
 			{
 				//获取头文件与末尾文件
 				Class.adminEntity ae = new Class.adminEntity(1);
-				PageTitle = ae.site.ToString();
+				PageTitle = ae.site;
 
 				long id = Convert.ToInt64(Request.QueryString["ID"]);      //获取页面传递值
 				Class.topicEntity te = new Class.topicEntity(id);
@@ -38,8 +38,8 @@ namespace MidaRen
 		
 				Label1.Text=HttpUtility.HtmlEncode(te.usertitle);
 				Label3.Text=te.usertime.ToString();
-				Label2.Text=te.usercontent.ToString();
-				Label4.Text=te.recontent.ToString();
+				Label2.Text=te.usercontent;
+				Label4.Text=te.recontent;
 				Label5.Text=te.retime.ToString();
 
 			}

@@ -25,7 +25,7 @@ namespace MidaRen
 				
 				//标头末尾
 				Class.adminEntity ae = new Class.adminEntity(1);
-				PageTitle = ae.site.ToString();
+				PageTitle = ae.site;
 
 				//验证用户权限
 				if(Convert.ToInt64(Session["adminid"]) == 0) 

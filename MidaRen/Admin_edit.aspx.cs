@@ -24,7 +24,7 @@ namespace MidaRen
 			{
 				//标头末尾
 				Class.adminEntity ae = new Class.adminEntity(1);
-				PageTitle = ae.site.ToString();
+				PageTitle = ae.site;
 
 				if(Convert.ToInt64(Session["adminid"]) == 0) 
 						Response.Redirect("Admin_Login.aspx");

@@ -14,7 +14,7 @@ namespace MidaRen
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 					Class.adminEntity ae = new Class.adminEntity(1);
-					PageTitle = ae.site.ToString();
+					PageTitle = ae.site;
 
 			if(! IsPostBack)
 			{

@@ -25,7 +25,7 @@ namespace MidaRen
 			if (!IsPostBack) 
 			{
 				adminEntity ae=new adminEntity(1);
-				PageTitle=ae.site.ToString();
+				PageTitle=ae.site;
 				if(System.Convert.ToInt64(Session["adminid"])==0)
 					Response.Redirect("Admin_Login.aspx");
 				else

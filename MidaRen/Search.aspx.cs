@@ -21,7 +21,7 @@ namespace MidaRen
 			{
 
 				adminEntity ae=new adminEntity(1);
-				PageTitle=ae.site.ToString();
+				PageTitle=ae.site;
 			
 
 				adminClass.reid(this);

@@ -35,8 +35,8 @@ namespace MidaRen
 				adminClass.relocked(this);
 				adminEntity ae=new adminEntity(1);
 				Label1.Text=ae.maxnum.ToString();
-				Label2.Text=ae.notice.ToString();
-				PageTitle=ae.site.ToString();
+				Label2.Text=ae.notice;
+				PageTitle=ae.site;
 			}
 		}
 
@@ -115,7 +115,7 @@ namespace MidaRen
 				if(model1.whisper==1)
 					model1.checked1=1;
 				else
-					model1.checked1 = System.Convert.ToInt64(model.needcheck);
+					model1.checked1 = model.needcheck;
 				model1.id = bll.GetMaxID();
 				if( TextBox6.Text == "")
                     model1.replycode = null;

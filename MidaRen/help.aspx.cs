@@ -16,7 +16,7 @@ namespace MidaRen
 		   if(!IsPostBack){
 			 
 			  Class.adminEntity ae =new Class.adminEntity(1);
-              PageTitle = ae.site.ToString();
+              PageTitle = ae.site;
 			  
 			  Class.adminClass.reid(this);
 			 }

@@ -32,14 +32,14 @@ namespace MidaRen
 					if(Request.QueryString["querystring"]==null)
 							thre=""; 
 				    else
-						    thre=Request.QueryString["querystring"].ToString();      		
+						    thre=Request.QueryString["querystring"];      		
 					thre=thre.Replace("'","''");
                     showlist("select * from (select * from topic where username like '%"+thre+"%'"+
                                             "or usertitle like '%"+thre+"%'"+
 											"or usercontent like '%"+thre+"%'"+
 											"or recontent like '%"+thre+"%') where checked= 1 and top=0 order by id desc ");
 
-					PageTitle = ae.site.ToString();
+					PageTitle = ae.site;
 			 }
 		}
 
@@ -92,10 +92,6 @@ namespace MidaRen
 		private void DataList1_ItemDataBound(object sender, System.Web.UI.WebControls.DataListItemEventArgs e)
 		{
              //数据绑定定义
-			HyperLink link   = new HyperLink();
-			HyperLink link2  = new HyperLink();
-			HyperLink link3  = new HyperLink();
-
 			Label lab        = (Label)e.Item.FindControl("classid");                       //返回项额ＩＤ标签
 			Label lab2       = (Label)e.Item.FindControl("Label3");      
 			Label lab3       = (Label)e.Item.FindControl("Label5");
@@ -107,9 +103,9 @@ namespace MidaRen
 			Panel pa3        = (Panel)e.Item.FindControl("Panel3");                       //是否回复
 			Panel panel4     =(Panel)e.Item.FindControl("Panel4");                        //悄悄话查看
 
-			link   = (HyperLink)e.Item.FindControl("HyperLink1");
-			link2  = (HyperLink)e.Item.FindControl("HyperLink2");
-			link3  = (HyperLink)e.Item.FindControl("HyperLink3");
+			HyperLink link   = (HyperLink)e.Item.FindControl("HyperLink1");
+			HyperLink link2  = (HyperLink)e.Item.FindControl("HyperLink2");
+			HyperLink link3  = (HyperLink)e.Item.FindControl("HyperLink3");
 
 			 if( link.Text.Trim()=="http://" || link.Text=="")
 						{
@@ -168,8 +164,7 @@ namespace MidaRen
 
 		private void DataList1_EditCommand(object source, System.Web.UI.WebControls.DataListCommandEventArgs e)
 		{
-					Label lab_id  =new Label();
-					lab_id=(Label)e.Item.FindControl("classid");
+					Label lab_id=(Label)e.Item.FindControl("classid");
 
 					TextBox txbox=(TextBox)e.Item.FindControl("TextBox1");
 

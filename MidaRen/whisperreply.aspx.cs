@@ -25,7 +25,7 @@ namespace MidaRen
 			{
 
 				adminEntity ae=new adminEntity(1);
-				PageTitle=ae.site.ToString();
+				PageTitle=ae.site;
 				string Password=Request.QueryString["Password"].ToString();
 				long id=System.Convert.ToInt64(Request.QueryString["ID"]);
 				topicEntity te=new topicEntity(id);
@@ -33,8 +33,8 @@ namespace MidaRen
 				{
 					Label1.Text=HttpUtility.HtmlEncode(te.usertitle);
 					Label3.Text=te.usertime.ToString();
-					Label2.Text=te.usercontent.ToString();
-					Label4.Text=te.recontent.ToString();
+					Label2.Text=te.usercontent;
+					Label4.Text=te.recontent;
 					Label5.Text=te.retime.ToString();
 				}
 			}
